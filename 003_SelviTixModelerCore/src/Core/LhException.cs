@@ -1,6 +1,6 @@
 using System;
 
-namespace SelviTix.GeoDataModeler
+namespace SelviTix.Modeler.Core
 {
 	public class LhException : Exception
 	{
