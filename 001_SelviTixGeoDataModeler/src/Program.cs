@@ -337,7 +337,7 @@ Stack Trace:
                 GDMProject project = _args.project;
                 bool useArcFM = false;
 
-                if (_args.mode == ApplicationMode.DataUpdateNoSpreadheet || _args.mode == ApplicationMode.DataUpdate)
+                if (_args.mode == ApplicationMode.UpdateGDBDatabase || _args.mode == ApplicationMode.UpdateGDBSpreadsheet)
                 {
                     // Only the schema owner may modify data objects in the feature dataset.
                     if (!Modeler.Core.Utilities.GDBUtils.IsSchemaOwner(project.Owner, project.DatabaseConnection))
@@ -401,7 +401,7 @@ Stack Trace:
 
                 // If the spreadsheet path is empty, no comparison is made, and the processors get
                 // only what was read from the primary database.
-                if ((_args.mode == ApplicationMode.Model || _args.mode == ApplicationMode.DataUpdate)
+                if ((_args.mode == ApplicationMode.CompareSpreadsheet || _args.mode == ApplicationMode.UpdateGDBSpreadsheet)
                     && !String.IsNullOrEmpty(_args.spreadsheet))
                 {
                     model.ModelFileName = _args.spreadsheet;
@@ -412,7 +412,7 @@ Stack Trace:
                     logger.AddCategoryHeader(Properties.Resources.MSG_COMPARINGSCHEMA);
                     DataModsReader.Process(_args.environment.Logger, ref model, _args.spreadsheet, _args.environment.SupportsArcFM);
                 }
-                else if ((_args.mode == ApplicationMode.SchemaUpdate || _args.mode == ApplicationMode.DataUpdateNoSpreadheet)
+                else if ((_args.mode == ApplicationMode.CompareDatabase || _args.mode == ApplicationMode.UpdateGDBDatabase)
                     && !String.IsNullOrEmpty(_args.secondaryDB.DatabaseConnectionPath))
                 {
                     model.ModelFileName = _args.secondaryDB.DatabaseConnectionPath;
@@ -424,7 +424,7 @@ Stack Trace:
                 }
 
                 // Program mode only writes outputs from the primary database.
-                if (_args.mode == ApplicationMode.Program || _args.mode == ApplicationMode.SchemaUpdate || _args.mode == ApplicationMode.Model)
+                if (_args.mode == ApplicationMode.Report || _args.mode == ApplicationMode.CompareDatabase || _args.mode == ApplicationMode.CompareSpreadsheet)
                 {
                     foreach (IDAOutputProcessor p in _args.options)
                     {
@@ -450,7 +450,7 @@ Stack Trace:
                         }
                     }
                 }
-                else if (_args.mode == ApplicationMode.DataUpdate || _args.mode == ApplicationMode.DataUpdateNoSpreadheet)
+                else if (_args.mode == ApplicationMode.UpdateGDBSpreadsheet || _args.mode == ApplicationMode.UpdateGDBDatabase)
                 {
                     IEnumerable<IDAActionProcessor> actions = _args.actions;
                     foreach (IDAActionProcessor p in actions)

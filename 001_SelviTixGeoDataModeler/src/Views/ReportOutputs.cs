@@ -75,27 +75,27 @@ namespace SelviTix.GeoDataModeler.Views
 
             switch (mode)
             {
-                case ApplicationMode.Normal:
+                case ApplicationMode.Report:
                     outputMode = true;
                     dbCompareMode = false;
                     ssCompareMode = false;
                     break;
-                case ApplicationMode.PlanMonitor:
+                case ApplicationMode.CompareDatabase:
                     outputMode = true;
                     dbCompareMode = true;
                     ssCompareMode = false;
                     break;
-                case ApplicationMode.Snapshot:
+                case ApplicationMode.CompareSpreadsheet:
                     outputMode = true;
                     dbCompareMode = false;
                     ssCompareMode = true;
                     break;
-                case ApplicationMode.ActionPlanMonitor:
+                case ApplicationMode.UpdateGDBDatabase:
                     actionMode = true;
                     dbCompareMode = true;
                     ssCompareMode = false;
                     break;
-                case ApplicationMode.ActionSnapshot:
+                case ApplicationMode.UpdateGDBSpreadsheet:
                     actionMode = true;
                     dbCompareMode = false;
                     ssCompareMode = true;
@@ -125,7 +125,7 @@ namespace SelviTix.GeoDataModeler.Views
                 {
                     IDAActionProcessor nextProc = proc.Key; 
                     // Compare modes need the matching compare support. With neither compare flag
-                    // set, only baseline-capable processors appear. For example, PlanMonitor lists
+                    // set, only baseline-capable processors appear. For example, CompareDatabase lists
                     // outputs whose SupportsDBCompare is true.
                     if ((dbCompareMode && nextProc.SupportsDBCompare) || (ssCompareMode && nextProc.SupportsSSCompare) || (!dbCompareMode && !ssCompareMode && nextProc.SupportsBaseline))
                     {

@@ -1,5 +1,4 @@
 using ESRI.ArcGIS.esriSystem;
-using ESRI.ArcGIS.Version;
 using SelviTix.GeoData.License;
 using SelviTix.GeoDataModeler.Logging;
 using SelviTix.GeoDataModeler.Properties;
@@ -470,7 +469,7 @@ namespace SelviTix.GeoDataModeler.Views
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmAbout frmAbout = new frmAbout();
+            AboutForm frmAbout = new AboutForm(_enterpriseLicenseStatus);
             frmAbout.ShowDialog();
         }
 
