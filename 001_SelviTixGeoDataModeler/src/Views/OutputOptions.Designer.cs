@@ -40,6 +40,7 @@ namespace SelviTix.GeoDataModeler.Views
             // lblProject
             // 
             this.lblProject.AutoSize = true;
+            this.lblProject.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblProject.Location = new System.Drawing.Point(5, 13);
             this.lblProject.Name = "lblProject";
             this.lblProject.Size = new System.Drawing.Size(44, 14);
@@ -50,6 +51,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             this.cboProject.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboProject.FormattingEnabled = true;
+            this.cboProject.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cboProject.Location = new System.Drawing.Point(110, 10);
             this.cboProject.Name = "cboProject";
             this.cboProject.Size = new System.Drawing.Size(300, 22);
@@ -59,6 +61,7 @@ namespace SelviTix.GeoDataModeler.Views
             // lblSpreadsheet
             // 
             this.lblSpreadsheet.AutoSize = true;
+            this.lblSpreadsheet.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSpreadsheet.Location = new System.Drawing.Point(5, 47);
             this.lblSpreadsheet.Name = "lblSpreadsheet";
             this.lblSpreadsheet.Size = new System.Drawing.Size(57, 14);
@@ -67,6 +70,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             // txtSpreadsheet
             // 
+            this.txtSpreadsheet.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtSpreadsheet.Location = new System.Drawing.Point(110, 44);
             this.txtSpreadsheet.Name = "txtSpreadsheet";
             this.txtSpreadsheet.Size = new System.Drawing.Size(600, 22);
@@ -75,6 +79,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             // cmdBrowse
             // 
+            this.cmdBrowse.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdBrowse.Location = new System.Drawing.Point(716, 43);
             this.cmdBrowse.Name = "cmdBrowse";
             this.cmdBrowse.Size = new System.Drawing.Size(75, 24);
@@ -86,6 +91,7 @@ namespace SelviTix.GeoDataModeler.Views
             // lblSecondProject
             // 
             this.lblSecondProject.AutoSize = true;
+            this.lblSecondProject.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSecondProject.Location = new System.Drawing.Point(5, 47);
             this.lblSecondProject.Name = "lblSecondProject";
             this.lblSecondProject.Size = new System.Drawing.Size(99, 14);
@@ -96,6 +102,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             this.cboSecondProject.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboSecondProject.FormattingEnabled = true;
+            this.cboSecondProject.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cboSecondProject.Location = new System.Drawing.Point(110, 44);
             this.cboSecondProject.Name = "cboSecondProject";
             this.cboSecondProject.Size = new System.Drawing.Size(300, 22);
@@ -104,7 +111,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             // OutputOptions
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 14F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cboSecondProject);
             this.Controls.Add(this.lblSecondProject);
@@ -113,7 +120,6 @@ namespace SelviTix.GeoDataModeler.Views
             this.Controls.Add(this.lblSpreadsheet);
             this.Controls.Add(this.cboProject);
             this.Controls.Add(this.lblProject);
-            this.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "OutputOptions";
             this.Size = new System.Drawing.Size(940, 163);
             this.ResumeLayout(false);

@@ -80,10 +80,13 @@ namespace SelviTix.Modeler.Core.Processors
             return sheet;
         }
 
+        /// <summary>
+        /// Empty text leaves its cell empty.
+        /// </summary>
         private static void WriteRow(ExcelWorksheet sheet, int row, params object[] values)
         {
             for (int i = 0; i < values.Length; i++)
-                sheet.Cells[row, i + 1].Value = values[i];
+                sheet.Cells[row, i + 1].Value = "".Equals(values[i]) ? null : values[i];
         }
     }
 }
