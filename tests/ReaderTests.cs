@@ -18,30 +18,6 @@ namespace SelviTix.GeoDataModeler.Tests
     /// </summary>
     public class ReaderTests : IDisposable
     {
-        /// <summary>
-        /// Keeps what the readers log; AddMessage with a rep appends "because of" as the program's loggers do.
-        /// </summary>
-        class RecordingLogger : ILogger
-        {
-            public List<string> Messages = new List<string>();
-            public List<string> Errors = new List<string>();
-            public List<string> Progress = new List<string>();
-            public void AddCategoryHeader(string message) { }
-            public void AddMessage(string message) { Messages.Add(message); }
-            public void AddMessage<T>(string message, MetadataRep<T> metarep) { Messages.Add(message + " because of " + metarep.ChangeSource); }
-            public void AddError(string error, Exception ex = null) { Errors.Add(error); }
-            public void AddError<T>(string error, MetadataRep<T> metarep, Exception ex = null) { Errors.Add(error); }
-            public void AddWarning(string warning) { }
-            public void AddWarning<T>(string warning, MetadataRep<T> metarep) { }
-            public void AddInstruction(string instruction) { }
-            public void AddInstruction<T>(string instruction, MetadataRep<T> metarep) { }
-            public void AddDebug(string message) { }
-            public void SetMaximum(int value) { Progress.Add("max " + value); }
-            public void SetValue(int value) { Progress.Add(value.ToString()); }
-            public void SetValueToMax() { }
-            public void ClearLog() { }
-        }
-
         const string Domains = @"""Domains"": [
   { ""Name"": ""Status"", ""Description"": ""Asset status"", ""FieldType"": ""esriFieldTypeSmallInteger"", ""Type"": ""CodedValue"",
     ""CodedValues"": [ { ""Code"": 1, ""Name"": ""Active"" }, { ""Code"": 2, ""Name"": ""Retired"" } ] },

@@ -20,25 +20,6 @@ namespace SelviTix.GeoDataModeler.Tests
     /// </summary>
     public class RunTests : IDisposable
     {
-        class RecordingLogger : ILogger
-        {
-            public List<string> Lines = new List<string>();
-            public void AddCategoryHeader(string message) { }
-            public void AddMessage(string message) { Lines.Add(message); }
-            public void AddMessage<T>(string message, MetadataRep<T> metarep) { Lines.Add(message); }
-            public void AddError(string error, Exception ex = null) { Lines.Add("error: " + error); }
-            public void AddError<T>(string error, MetadataRep<T> metarep, Exception ex = null) { Lines.Add("error: " + error); }
-            public void AddWarning(string warning) { Lines.Add("warning: " + warning); }
-            public void AddWarning<T>(string warning, MetadataRep<T> metarep) { Lines.Add("warning: " + warning); }
-            public void AddInstruction(string instruction) { Lines.Add("instruction: " + instruction); }
-            public void AddInstruction<T>(string instruction, MetadataRep<T> metarep) { Lines.Add("instruction: " + instruction); }
-            public void AddDebug(string message) { }
-            public void SetMaximum(int value) { }
-            public void SetValue(int value) { }
-            public void SetValueToMax() { }
-            public void ClearLog() { Lines.Clear(); }
-        }
-
         const string Domains = @"""Domains"": [ { ""Name"": ""Status"", ""Description"": ""Asset status"", ""FieldType"": ""esriFieldTypeSmallInteger"", ""Type"": ""CodedValue"",
     ""CodedValues"": [ { ""Code"": 1, ""Name"": ""Active"" }, { ""Code"": 2, ""Name"": ""Retired"" } ] } ]";
 
