@@ -8,7 +8,7 @@ namespace ESRI.ArcGIS.Catalog
         string FullName { get; }
     }
 
-    public interface IEnumGxObject { IGxObject Next(); void Reset(); }
+    public interface IEnumGxObject { IGxObject Next(); }
 
     public interface IGxObjectFilter { string Name { get; } }
 }
@@ -19,7 +19,6 @@ namespace ESRI.ArcGIS.CatalogUI
     {
         bool AllowMultiSelect { get; set; }
         ESRI.ArcGIS.Catalog.IGxObjectFilter ObjectFilter { get; set; }
-        string Title { get; set; }
         bool DoModalOpen(int parentWindow, out ESRI.ArcGIS.Catalog.IEnumGxObject Selection);
     }
 }

@@ -34,7 +34,6 @@ namespace ESRI.ArcGIS.Catalog
         }
 
         public IGxObject Next() => _next < _items.Count ? _items[_next++] : null;
-        public void Reset() => _next = 0;
     }
 }
 
@@ -48,14 +47,13 @@ namespace ESRI.ArcGIS.CatalogUI
     {
         public bool AllowMultiSelect { get; set; }
         public IGxObjectFilter ObjectFilter { get; set; }
-        public string Title { get; set; }
 
         public bool DoModalOpen(int parentWindow, out IEnumGxObject Selection)
         {
             Selection = null;
             using (var dialog = new OpenFileDialog())
             {
-                dialog.Title = Title ?? "Choose a geodatabase";
+                dialog.Title = "Choose a geodatabase";
                 dialog.Filter = "Geodatabases (workspace.json in a .gdb folder, *.mdb, *.sde)|workspace.json;*.mdb;*.sde|All files (*.*)|*.*";
                 dialog.Multiselect = AllowMultiSelect;
                 if (dialog.ShowDialog() != DialogResult.OK)

@@ -10,10 +10,8 @@ namespace ESRI.ArcGIS.DataSourcesGDB
     {
         const string ProgID = "esriDataSourcesGDB.FileGDBWorkspaceFactory.1";
 
-        public esriWorkspaceType WorkspaceType => esriWorkspaceType.esriLocalDatabaseWorkspace;
         public bool IsWorkspace(string fileName) => GdbFiles.JsonFile(fileName, true) != null;
-        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, true, ProgID, WorkspaceType);
-        public IPropertySet ReadConnectionPropertiesFromFile(string fileName) => OpenFromFile(fileName, 0).ConnectionProperties;
+        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, true, ProgID, esriWorkspaceType.esriLocalDatabaseWorkspace);
     }
 
     /// <summary>A .mdb file that is the JSON itself.</summary>
@@ -21,10 +19,8 @@ namespace ESRI.ArcGIS.DataSourcesGDB
     {
         const string ProgID = "esriDataSourcesGDB.AccessWorkspaceFactory.1";
 
-        public esriWorkspaceType WorkspaceType => esriWorkspaceType.esriLocalDatabaseWorkspace;
         public bool IsWorkspace(string fileName) => GdbFiles.JsonFile(fileName, false) != null;
-        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, false, ProgID, WorkspaceType);
-        public IPropertySet ReadConnectionPropertiesFromFile(string fileName) => OpenFromFile(fileName, 0).ConnectionProperties;
+        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, false, ProgID, esriWorkspaceType.esriLocalDatabaseWorkspace);
     }
 
     /// <summary>A .sde connection file that is the JSON itself, with its ConnectionProperties.</summary>
@@ -32,9 +28,7 @@ namespace ESRI.ArcGIS.DataSourcesGDB
     {
         const string ProgID = "esriDataSourcesGDB.SdeWorkspaceFactory.1";
 
-        public esriWorkspaceType WorkspaceType => esriWorkspaceType.esriRemoteDatabaseWorkspace;
         public bool IsWorkspace(string fileName) => GdbFiles.JsonFile(fileName, false) != null;
-        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, false, ProgID, WorkspaceType);
-        public IPropertySet ReadConnectionPropertiesFromFile(string fileName) => OpenFromFile(fileName, 0).ConnectionProperties;
+        public IWorkspace OpenFromFile(string fileName, int hWnd) => GdbFiles.Open(fileName, false, ProgID, esriWorkspaceType.esriRemoteDatabaseWorkspace);
     }
 }

@@ -31,7 +31,6 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IWorkspaceName
     {
         string PathName { get; set; }
-        string WorkspaceFactoryProgID { get; set; }
         esriWorkspaceType Type { get; }
         IPropertySet ConnectionProperties { get; set; }
     }
@@ -41,8 +40,6 @@ namespace ESRI.ArcGIS.Geodatabase
         /// <summary>Opens the workspace; a path that names none throws, as ArcObjects does.</summary>
         IWorkspace OpenFromFile(string fileName, int hWnd);
         bool IsWorkspace(string fileName);
-        IPropertySet ReadConnectionPropertiesFromFile(string fileName);
-        esriWorkspaceType WorkspaceType { get; }
     }
 
     public interface IWorkspace
@@ -58,16 +55,14 @@ namespace ESRI.ArcGIS.Geodatabase
         string Name { get; }
         esriDatasetType Type { get; }
         IName FullName { get; }
-        IWorkspace Workspace { get; }
         IEnumDataset Subsets { get; }
     }
 
-    public interface IEnumDataset { IDataset Next(); void Reset(); }
+    public interface IEnumDataset { IDataset Next(); }
 
     public interface IFeatureWorkspace
     {
         ITable OpenTable(string name);
-        IFeatureClass OpenFeatureClass(string name);
         IFeatureDataset OpenFeatureDataset(string name);
         IRelationshipClass CreateRelationshipClass(string relClassName, IObjectClass OriginClass, IObjectClass DestinationClass,
             string forwardLabel, string backwardLabel, esriRelCardinality Cardinality, esriRelNotification Notification,
@@ -83,12 +78,7 @@ namespace ESRI.ArcGIS.Geodatabase
             string OriginForeignKey, string destForeignKey);
     }
 
-    public interface IRelationshipClass
-    {
-        IObjectClass OriginClass { get; }
-        IObjectClass DestinationClass { get; }
-        esriRelCardinality Cardinality { get; }
-    }
+    public interface IRelationshipClass { }
 
     public interface IWorkspaceDomains
     {
@@ -100,7 +90,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IWorkspaceDomains2 : IWorkspaceDomains { void AlterDomain(IDomain domain); }
 
-    public interface IEnumDomain { IDomain Next(); void Reset(); }
+    public interface IEnumDomain { IDomain Next(); }
 
     public interface IDomain
     {
@@ -108,7 +98,6 @@ namespace ESRI.ArcGIS.Geodatabase
         string Description { get; set; }
         esriFieldType FieldType { get; set; }
         esriDomainType Type { get; }
-        string Owner { get; set; }
     }
 
     public interface ICodedValueDomain
@@ -156,8 +145,6 @@ namespace ESRI.ArcGIS.Geodatabase
         int FindField(string Name);
     }
 
-    public interface IFieldsEdit { void AddField(IField Field); }
-
     public enum esriGeometryType { esriGeometryNull = 0, esriGeometryPoint = 1, esriGeometryPolyline = 3, esriGeometryPolygon = 4 }
 
     public interface IGeometryDef
@@ -166,11 +153,7 @@ namespace ESRI.ArcGIS.Geodatabase
         ISpatialReference SpatialReference { get; }
     }
 
-    public interface IGeometryDefEdit
-    {
-        esriGeometryType GeometryType_2 { set; }
-        ISpatialReference SpatialReference_2 { set; }
-    }
+    public interface IGeometryDefEdit { ISpatialReference SpatialReference_2 { set; } }
 
     public interface IClass
     {
@@ -186,8 +169,6 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IFeatureClass : IObjectClass
     {
-        IFeatureDataset FeatureDataset { get; }
-        esriFeatureType FeatureType { get; }
         string ShapeFieldName { get; }
         object Extension { get; }
     }
@@ -195,7 +176,6 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IFeatureDataset
     {
         string Name { get; }
-        IWorkspace Workspace { get; }
         IEnumDataset Subsets { get; }
     }
 

@@ -32,7 +32,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public IGeometryDef GeometryDef_2 { set { GeometryDef = value; } }
     }
 
-    public class FieldsClass : IFields, IFieldsEdit
+    public class FieldsClass : IFields
     {
         readonly List<IField> _fields = new List<IField>();
 
@@ -68,7 +68,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public string Description { get; set; }
         public esriFieldType FieldType { get; set; }
         public esriDomainType Type => esriDomainType.esriDTCodedValue;
-        public string Owner { get; set; }
 
         public int CodeCount => _codes.Count;
         public string get_Name(int index) => _codes[index].Value;
@@ -86,7 +85,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public string Description { get; set; }
         public esriFieldType FieldType { get; set; }
         public esriDomainType Type => esriDomainType.esriDTRange;
-        public string Owner { get; set; }
         public object MinValue { get; set; }
         public object MaxValue { get; set; }
     }
@@ -130,8 +128,6 @@ namespace ESRI.ArcGIS.esriSystem
     public class PropertySetClass : IPropertySet
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-
-        public int Count => _values.Count;
 
         public object GetProperty(string Name)
         {

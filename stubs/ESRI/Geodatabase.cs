@@ -55,7 +55,6 @@ namespace ESRI.ArcGIS.Geodatabase
         string IDataset.Name => Path.GetFileName(PathName.TrimEnd('\\', '/'));
         esriDatasetType IDataset.Type => esriDatasetType.esriDTAny;
         public IName FullName => new WorkspaceNameClass { PathName = PathName, WorkspaceFactoryProgID = _progId, ConnectionProperties = ConnectionProperties };
-        public IWorkspace Workspace => this;
         public IEnumDataset Subsets => get_Datasets(esriDatasetType.esriDTAny);
 
         /// <summary>Writes the geodatabase back to its file.</summary>
@@ -117,13 +116,6 @@ namespace ESRI.ArcGIS.Geodatabase
             if (json == null)
                 throw new COMException(string.Format("Table or feature class '{0}' not found.", name));
             return Wrap(json);
-        }
-
-        public IFeatureClass OpenFeatureClass(string name)
-        {
-            if (!(OpenTable(name) is IFeatureClass featureClass))
-                throw new COMException(string.Format("'{0}' is a table, not a feature class.", name));
-            return featureClass;
         }
 
         public IFeatureDataset OpenFeatureDataset(string name)
@@ -209,8 +201,6 @@ namespace ESRI.ArcGIS.Geodatabase
             if (FindDomain(domain.Name) != null)
                 throw new COMException(string.Format("Domain name '{0}' is already in use.", domain.Name));
             DomainJson json = GdbFiles.ToJson(domain);
-            if (Type == esriWorkspaceType.esriRemoteDatabaseWorkspace && string.IsNullOrEmpty(json.Owner))
-                json.Owner = ConnectionProperties.GetProperty("USER") as string;
             Json.Domains.Add(json);
             Save();
             return Json.Domains.Count;
@@ -243,7 +233,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public string AliasName => Json.AliasName ?? Json.Name.Substring(Json.Name.LastIndexOf('.') + 1);
         public virtual esriDatasetType Type => esriDatasetType.esriDTTable;
         public IName FullName => null;
-        public IWorkspace Workspace => _workspace;
         public IEnumDataset Subsets => new EnumDataset(new List<IDataset>());
 
         public IFields Fields
@@ -301,24 +290,19 @@ namespace ESRI.ArcGIS.Geodatabase
 
     internal class GdbFeatureClass : GdbTable, IFeatureClass, IGeoDataset
     {
-        /// <summary>Builds IFeatureClass.Extension (the Carto stand-in sets it for annotation classes).</summary>
-        internal static Func<GdbFeatureClass, object> ExtensionFactory;
-
         internal GdbFeatureClass(GdbWorkspace workspace, ClassJson json) : base(workspace, json)
         {
         }
 
         public override esriDatasetType Type => esriDatasetType.esriDTFeatureClass;
-        public IFeatureDataset FeatureDataset => Json.FeatureDataset == null ? null : _workspace.OpenFeatureDataset(Json.FeatureDataset);
-        public esriFeatureType FeatureType => Json.FeatureType == ClassKind.Annotation ? esriFeatureType.esriFTAnnotation : esriFeatureType.esriFTSimple;
         public string ShapeFieldName => Json.Fields.FirstOrDefault(f => f.Type == esriFieldType.esriFieldTypeGeometry)?.Name;
-        public object Extension => ExtensionFactory?.Invoke(this);
+        public object Extension => null;
 
         public ISpatialReference SpatialReference
         {
             get
             {
-                string name = Json.FeatureDataset == null ? Json.SpatialReference : ((IGeoDataset)FeatureDataset).SpatialReference?.Name;
+                string name = Json.FeatureDataset == null ? Json.SpatialReference : ((IGeoDataset)_workspace.OpenFeatureDataset(Json.FeatureDataset)).SpatialReference?.Name;
                 return name == null ? null : new SpatialReferenceClass(name);
             }
         }
@@ -349,7 +333,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public string Name => _json.Name;
         public esriDatasetType Type => esriDatasetType.esriDTFeatureDataset;
         public IName FullName => null;
-        public IWorkspace Workspace => _workspace;
         public IEnumDataset Subsets => new EnumDataset(_workspace.Contents(_json.Name, esriDatasetType.esriDTAny).ToList());
         public ISpatialReference SpatialReference => _json.SpatialReference == null ? null : new SpatialReferenceClass(_json.SpatialReference);
 
@@ -377,11 +360,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public string Name => _json.Name;
         public esriDatasetType Type => esriDatasetType.esriDTRelationshipClass;
         public IName FullName => null;
-        public IWorkspace Workspace => _workspace;
         public IEnumDataset Subsets => new EnumDataset(new List<IDataset>());
-        public IObjectClass OriginClass => (IObjectClass)_workspace.OpenTable(_json.OriginClass);
-        public IObjectClass DestinationClass => (IObjectClass)_workspace.OpenTable(_json.DestinationClass);
-        public esriRelCardinality Cardinality => _json.Cardinality;
     }
 
     /// <summary>Steps through a list; Next gives null after the last item.</summary>
@@ -396,7 +375,6 @@ namespace ESRI.ArcGIS.Geodatabase
         }
 
         public T Next() => _next < _items.Count ? _items[_next++] : null;
-        public void Reset() => _next = 0;
     }
 
     internal class EnumDataset : EnumItems<IDataset>, IEnumDataset

@@ -38,7 +38,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public List<CodedValueJson> CodedValues { get; set; }
         public object MinValue { get; set; }
         public object MaxValue { get; set; }
-        public string Owner { get; set; }
     }
 
     internal class CodedValueJson
@@ -140,7 +139,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
         internal static DomainJson ToJson(IDomain domain)
         {
-            var json = new DomainJson { Name = domain.Name, Description = domain.Description, FieldType = domain.FieldType, Owner = domain.Owner };
+            var json = new DomainJson { Name = domain.Name, Description = domain.Description, FieldType = domain.FieldType };
             if (domain is ICodedValueDomain coded)
             {
                 json.Type = DomainKind.CodedValue;
@@ -174,7 +173,6 @@ namespace ESRI.ArcGIS.Geodatabase
             domain.Name = json.Name;
             domain.Description = json.Description;
             domain.FieldType = json.FieldType;
-            domain.Owner = json.Owner;
             return domain;
         }
 

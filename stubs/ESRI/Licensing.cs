@@ -15,12 +15,6 @@ namespace ESRI.ArcGIS.esriSystem
             return esriLicenseStatus.esriLicenseNotLicensed;
         }
 
-        /// <summary>No product was initialised, so the default (0).</summary>
-        public esriLicenseProductCode InitializedProduct()
-        {
-            return default(esriLicenseProductCode);
-        }
-
         public void Shutdown()
         {
         }

@@ -20,14 +20,11 @@ namespace ESRI.ArcGIS.esriSystem
     {
         esriLicenseStatus IsProductCodeAvailable(esriLicenseProductCode ProductCode);
         esriLicenseStatus Initialize(esriLicenseProductCode ProductCode);
-        esriLicenseProductCode InitializedProduct();
         void Shutdown();
     }
 
     public interface IPropertySet
     {
-        int Count { get; }
         object GetProperty(string Name);
-        void SetProperty(string Name, object Value);
     }
 }
