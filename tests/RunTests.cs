@@ -223,7 +223,8 @@ namespace SelviTix.GeoDataModeler.Tests
         public void UpgradeUsingProjectWarnsAndInstructs()
         {
             GDMProject second = NewProject("second.gdb", "{ " + Domains.Replace("\"Retired\" }", "\"Retired\" }, { \"Code\": 3, \"Name\": \"Planned\" }").Replace("Active", "Open")
-                + @", ""Classes"": [ " + Parcels.Replace(@"""STATUS"", ""Type"": ""esriFieldTypeSmallInteger"", ""Length"": 2, ""Domain"": ""Status""", @"""NOTE"", ""Type"": ""esriFieldTypeString"", ""Length"": 20")
+                + @", ""Classes"": [ " + Parcels.Replace(@"""STATUS"", ""Type"": ""esriFieldTypeSmallInteger"", ""Length"": 2, ""Domain"": ""Status""", @"""NOTE"", ""Type"": ""esriFieldTypeString"", ""Length"": 20 },
+      { ""Name"": ""DIAMETER"", ""Type"": ""esriFieldTypeDouble"", ""Length"": 8")
                 + @", { ""Name"": ""ROADS"", ""FeatureType"": ""Table"" } ] }");
             Run(ApplicationMode.UpdateGDBDatabase, _project, null, second);
 
@@ -233,6 +234,7 @@ namespace SelviTix.GeoDataModeler.Tests
                 "Added code 3 (Planned) to domain Status",
                 "warning: Field PARCELS.STATUS is not in the model; it is left in the geodatabase",
                 "Added field PARCELS.NOTE",
+                "Added field PARCELS.DIAMETER",
                 "instruction: Create class ROADS in the geodatabase; classes are not created by Apply Schema Changes"
             }, _logger.Lines.Where(l => l.StartsWith("Added") || l.StartsWith("warning") || l.StartsWith("instruction")));
 

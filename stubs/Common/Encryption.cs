@@ -1,9 +1,6 @@
-// Stand-in for the maker's common library (SelviTix.GeoData.Common): a plain AES decryption of
-// base64 text, the first 16 bytes being the IV, with a key derived from the given string.
-using System;
-using System.IO;
+// Stand-in for the maker's common library (SelviTix.GeoData.Common). The licence file key and the
+// maker's decryption cannot be had here, so DecryptStringAES always refuses: every text throws.
 using System.Security.Cryptography;
-using System.Text;
 
 namespace SelviTix.GeoData.Common
 {
@@ -11,21 +8,7 @@ namespace SelviTix.GeoData.Common
     {
         public static string DecryptStringAES(string cipherText, string sharedSecret)
         {
-            byte[] data = Convert.FromBase64String(cipherText);
-            using (var aes = Aes.Create())
-            using (var sha = SHA256.Create())
-            {
-                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(sharedSecret));
-                byte[] iv = new byte[16];
-                Array.Copy(data, iv, 16);
-                aes.IV = iv;
-                using (var decryptor = aes.CreateDecryptor())
-                using (var stream = new CryptoStream(new MemoryStream(data, 16, data.Length - 16), decryptor, CryptoStreamMode.Read))
-                using (var reader = new StreamReader(stream, Encoding.UTF8))
-                {
-                    return reader.ReadToEnd();
-                }
-            }
+            throw new CryptographicException("The licence file key cannot be had here; no licence file can be read.");
         }
     }
 }

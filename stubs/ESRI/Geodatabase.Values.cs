@@ -11,12 +11,14 @@ namespace ESRI.ArcGIS.Geodatabase
     public class FieldClass : IField, IFieldEdit
     {
         string _alias;
+        int? _length;
 
         public string Name { get; private set; }
         /// <summary>The name when no alias was set.</summary>
         public string AliasName => _alias ?? Name;
         public esriFieldType Type { get; private set; }
-        public int Length { get; private set; }
+        /// <summary>The length set, or else the fixed length ArcGIS gives a field of its type.</summary>
+        public int Length => _length ?? FixedLength(Type);
         public bool IsNullable { get; private set; } = true;
         public IDomain Domain { get; private set; }
         public object DefaultValue { get; private set; }
@@ -25,11 +27,24 @@ namespace ESRI.ArcGIS.Geodatabase
         public string Name_2 { set { Name = value; } }
         public string AliasName_2 { set { _alias = value; } }
         public esriFieldType Type_2 { set { Type = value; } }
-        public int Length_2 { set { Length = value; } }
+        public int Length_2 { set { _length = value; } }
         public bool IsNullable_2 { set { IsNullable = value; } }
         public IDomain Domain_2 { set { Domain = value; } }
         public object DefaultValue_2 { set { DefaultValue = value; } }
         public IGeometryDef GeometryDef_2 { set { GeometryDef = value; } }
+
+        static int FixedLength(esriFieldType type)
+        {
+            switch (type)
+            {
+                case esriFieldType.esriFieldTypeSmallInteger: return 2;
+                case esriFieldType.esriFieldTypeInteger:
+                case esriFieldType.esriFieldTypeSingle: return 4;
+                case esriFieldType.esriFieldTypeDouble:
+                case esriFieldType.esriFieldTypeDate: return 8;
+                default: return 0;
+            }
+        }
     }
 
     public class FieldsClass : IFields
