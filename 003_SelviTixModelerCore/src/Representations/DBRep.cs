@@ -22,22 +22,24 @@ namespace SelviTix.Modeler.Core.Representations
 
         public MetadataRep<DomainRep> GetDomain(string name)
         {
-            MetadataRep<DomainRep> rep;
-            if (!Domains.TryGetValue(name, out rep))
-            {
-                rep = new MetadataRep<DomainRep>();
-                Domains.Add(name, rep);
-            }
-            return rep;
+            return GetOrAdd(Domains, name);
         }
 
         public ObjectClassMetadataRep GetObjectClass(string name)
         {
-            ObjectClassMetadataRep rep;
-            if (!ObjectClasses.TryGetValue(name, out rep))
+            return GetOrAdd(ObjectClasses, name);
+        }
+
+        /// <summary>
+        /// The item of that name, added empty when there is none.
+        /// </summary>
+        internal static T GetOrAdd<T>(Dictionary<string, T> items, string name) where T : new()
+        {
+            T rep;
+            if (!items.TryGetValue(name, out rep))
             {
-                rep = new ObjectClassMetadataRep();
-                ObjectClasses.Add(name, rep);
+                rep = new T();
+                items.Add(name, rep);
             }
             return rep;
         }
@@ -129,13 +131,7 @@ namespace SelviTix.Modeler.Core.Representations
 
         public MetadataRep<FieldRep> GetField(string name)
         {
-            MetadataRep<FieldRep> rep;
-            if (!Fields.TryGetValue(name, out rep))
-            {
-                rep = new MetadataRep<FieldRep>();
-                Fields.Add(name, rep);
-            }
-            return rep;
+            return DBRep.GetOrAdd(Fields, name);
         }
     }
 }
