@@ -65,7 +65,7 @@ namespace SelviTix.GeoDataModeler.Tests
             // Listed out of Index order: the collection follows Index.
             const string classes = @"[
   { ""ClassName"": ""Second"", ""Index"": 1, ""SymbolId"": 1, ""Expression"": ""def FindLabel([A]):"", ""Parser"": ""Python"", ""WhereClause"": ""A > 0"",
-    ""FontName"": ""Tahoma"", ""FontSize"": 8, ""FontColor"": ""0000FF"", ""HaloSize"": 0, ""Maplex"": false },
+    ""FontName"": ""Tahoma"", ""FontSize"": 8, ""FontColor"": ""FF0000"", ""HaloSize"": 0, ""Maplex"": false },
   { ""ClassName"": ""First"", ""Index"": 0, ""SymbolId"": 0, ""Expression"": ""[NAME]"", ""Parser"": ""VBScript"",
     ""FontName"": ""Arial"", ""FontSize"": 10, ""FontColor"": ""#000000"", ""HaloSize"": 1.5, ""Maplex"": true, ""PlaceOverlappingLabels"": true } ]";
             GDBFunctions.SetWorkspace(_gdb);
@@ -103,6 +103,7 @@ namespace SelviTix.GeoDataModeler.Tests
             Assert.Equal(1.5, (double)symbols[0]["HaloSize"]);
             Assert.Equal("esriMSNone", (string)symbols[1]["MaskStyle"]);
             Assert.Equal(255, (int)symbols[1]["Color"]["Red"]);
+            Assert.Equal(0, (int)symbols[1]["Color"]["Blue"]);
         }
 
         [Fact]

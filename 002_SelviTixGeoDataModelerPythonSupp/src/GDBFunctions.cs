@@ -429,9 +429,9 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                 font.Size = Convert.ToDecimal(fontSize);
                 symbol.Font = font;
                 IRgbColor rgbColor = new RgbColorClass();
-                // The parsed integer goes straight into RGB, so the hex digits are taken in the
-                // order IRgbColor.RGB expects, with no swapping of the red and blue bytes.
-                rgbColor.RGB = labelColor;
+                // The hex digits are red, green, blue; IRgbColor.RGB holds red in its lowest byte,
+                // so the red and blue bytes are swapped.
+                rgbColor.RGB = ((labelColor & 0xFF) << 16) | (labelColor & 0xFF00) | ((labelColor >> 16) & 0xFF);
                 symbol.Color = rgbColor;
                 symbol.Size = fontSize;
                 SetHaloSize((ISymbol)symbol, haloSize);
