@@ -124,6 +124,8 @@ namespace SelviTix.GeoDataModeler.Logging
 
 		public void AddError(string error, Exception ex = null)
 		{
+			if (ex != null)
+				error = error + ": " + ex.ToString();
 			WriteError(error);
 		}
 
@@ -132,7 +134,7 @@ namespace SelviTix.GeoDataModeler.Logging
 			if (!String.IsNullOrEmpty(metarep.ChangeSource))
 				error = error + " because of " + metarep.ChangeSource;
 
-			AddMessage(error);
+			AddError(error, ex);
 		}
 
 		public void SetMaximum(Int32 value)

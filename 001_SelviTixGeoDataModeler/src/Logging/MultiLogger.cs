@@ -150,8 +150,6 @@ namespace SelviTix.GeoDataModeler.Logging
 				message = message + " because of " + metarep.ChangeSource;
 
 			AddMessage(message);
-
-			if (_logger.IsInfoEnabled) _logger.Info(message);
 		}
 
 		public void AddError<T>(String error, MetadataRep<T> metarep, Exception ex = null)
@@ -159,15 +157,7 @@ namespace SelviTix.GeoDataModeler.Logging
 			if (!String.IsNullOrEmpty(metarep.ChangeSource))
 				error = error + " because of " + metarep.ChangeSource;
 
-			AddError(error, null);
-
-			if (_logger.IsErrorEnabled)
-			{
-				if (ex != null)
-					error += ": " + ex.ToString();
-
-				_logger.Error(error);
-			}
+			AddError(error, ex);
 		}
 
 

@@ -78,15 +78,11 @@ namespace SelviTix.GeoDataModeler.Logging
 
         public void AppendTextFunction(LinkableRichTextBox tb, string value)
         {
-            // Text between <link> and </link> becomes a clickable link. For text that does not
-            // start with a tag, the odd-numbered pieces are the linked parts. For example, "see
-            // <link>x</link> now" splits into "see ", "x" and " now", and only "x" is linked.
+            // Text between <link> and </link> becomes a clickable link: the odd-numbered pieces are
+            // the linked parts. For example, "see <link>x</link> now" splits into "see ", "x" and
+            // " now", and only "x" is linked; a leading tag gives an empty first piece.
             string[] s = value.Split(new string[] { "<link>", "</link>" }, StringSplitOptions.None);
             Boolean isLink = false;
-            if (value.StartsWith("<link>"))
-            {
-                isLink = true;
-            }
             foreach (string t in s)
             {
                 if (!isLink)
@@ -163,20 +159,12 @@ namespace SelviTix.GeoDataModeler.Logging
         {
             if (!string.IsNullOrEmpty(metarep.ChangeSource)) message = message + " because of " + metarep.ChangeSource;
             AddMessage(message);
-            if (_logger.IsInfoEnabled) _logger.Info(message);
         }
 
         public void AddError<T>(string error, MetadataRep<T> metarep, Exception ex = null)
         {
             if (!string.IsNullOrEmpty(metarep.ChangeSource)) error = error + " because of " + metarep.ChangeSource;
-            // The exception is not passed on here. Its text is added only to the log entry written
-            // below.
-            AddError(error, null);
-            if (_logger.IsErrorEnabled)
-            {
-                if (ex != null) error = error + ": " + ex.ToString();
-                _logger.Error(error);
-            }
+            AddError(error, ex);
         }
 
         public void AddDebug(string message)

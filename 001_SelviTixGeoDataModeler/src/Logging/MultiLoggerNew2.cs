@@ -99,7 +99,7 @@ namespace SelviTix.GeoDataModeler.Logging
         /// <summary>
         /// Text inside &lt;link&gt;...&lt;/link&gt; becomes a clickable link showing its own text.
         /// Split yields segments alternating plain and link; a leading tag gives an empty first
-        /// segment, which is why isUrl starts true then. "a&lt;link&gt;b&lt;/link&gt;c" gives "a",
+        /// segment, so isUrl always starts false. "a&lt;link&gt;b&lt;/link&gt;c" gives "a",
         /// link "b", "c".
         /// </summary>
         public void AppendTextFunction(LinkableRichTextBox tb, string value, Color textColor)
@@ -107,10 +107,6 @@ namespace SelviTix.GeoDataModeler.Logging
       
             var parts = value.Split(new string[] { "<link>","</link>" }, StringSplitOptions.None);
             bool isUrl = false;
-            if(value.StartsWith("<link>"))
-            {
-                isUrl = true; 
-            }
 
 
             foreach ( var part in parts)
@@ -195,22 +191,12 @@ namespace SelviTix.GeoDataModeler.Logging
             if (!string.IsNullOrEmpty(metarep.ChangeSource))
                 message = message + " because of " + metarep.ChangeSource;
             AddMessage(message);
-            if (_logger.IsInfoEnabled)
-                _logger.Info(message);
         }
         public void AddError<T>(string error, MetadataRep<T> metarep, Exception ex = null)
         {
             if (!string.IsNullOrEmpty(metarep.ChangeSource))
                 error = error + " because of " + metarep.ChangeSource;
-            // No exception is passed on, so the exception text is logged only once, below; the
-            // message itself is logged at error level twice.
-            AddError(error, null);
-            if (_logger.IsErrorEnabled)
-            {
-                if (ex != null)
-                    error = error + ": " + ex.ToString();
-                _logger.Error(error);
-            }
+            AddError(error, ex);
         }
 
         public void AddDebug(string message)
@@ -249,9 +235,6 @@ namespace SelviTix.GeoDataModeler.Logging
             if (!string.IsNullOrEmpty(metarep.ChangeSource))
                 warning = warning + " because of " + metarep.ChangeSource;
             AddWarning(warning);
-            // The warning was already logged at warn level; this writes it again at info.
-            if (_logger.IsInfoEnabled)
-                _logger.Info(warning);
         }
 
         public void AddInstruction(string instruction)
@@ -269,9 +252,6 @@ namespace SelviTix.GeoDataModeler.Logging
             if (!string.IsNullOrEmpty(metarep.ChangeSource))
                 instruction = instruction + " because of " + metarep.ChangeSource;
             AddInstruction(instruction);
-            if (_logger.IsInfoEnabled)
-                _logger.Info(instruction);
-
         }
     }
 }

@@ -33,6 +33,15 @@ namespace SelviTix.GeoDataModeler.Logging
             }
         }
 
+        /// <summary>
+        /// A closed appender stops following the project, so a reconfigured log leaves it to be collected.
+        /// </summary>
+        protected override void OnClose()
+        {
+            Modeler.Core.API.GDMApp.ProjectChanged -= GDMApp_ProjectChanged;
+            base.OnClose();
+        }
+
         protected override void OpenFile(string fileName, bool append)
         {
             // With no project loaded, no file is opened.

@@ -28,7 +28,7 @@ namespace SelviTix.GeoDataModeler.Views
                     pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
                     // The arrowhead cap grows with the pen width.
                     pen.Width = ArrowWidth;
-                    var formatPoint = new StringFormat();
+                    using var formatPoint = new StringFormat();
                     formatPoint.LineAlignment = StringAlignment.Center;
                     formatPoint.Alignment = StringAlignment.Center;
                     e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -39,13 +39,14 @@ namespace SelviTix.GeoDataModeler.Views
                     e.Graphics.DrawLine(pen, startPoint, endPoint);
                     // The label uses ForeColor, not ArrowColor, and is drawn after the line so it
                     // stays on top.
-                    e.Graphics.DrawString(ArrowText, Font, new SolidBrush(ForeColor), new Point(Width / 2, Height / 2), formatPoint);
+                    using (var textBrush = new SolidBrush(ForeColor)) e.Graphics.DrawString(ArrowText, Font, textBrush, new Point(Width / 2, Height / 2), formatPoint);
                 }
             }
         }
 
         protected override void OnResize(EventArgs eventargs)
         {
+            base.OnResize(eventargs);
             Invalidate();
         }
     }

@@ -33,7 +33,7 @@ namespace SelviTix.GeoDataModeler.Views
             {
                 using (var graphicsPath = new System.Drawing.Drawing2D.GraphicsPath())
                 {
-                    var formatPoint = new StringFormat();
+                    using var formatPoint = new StringFormat();
                     formatPoint.LineAlignment = StringAlignment.Center;
                     formatPoint.Alignment = StringAlignment.Center;
                     Point firstPoint = new Point(Padding.Left, Height / 2);
@@ -60,11 +60,11 @@ namespace SelviTix.GeoDataModeler.Views
                         point5
                     };
 
-                    e.Graphics.FillPolygon(new SolidBrush(ArrowColor), points);
+                    using (var brush = new SolidBrush(ArrowColor)) e.Graphics.FillPolygon(brush, points);
                     e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                     // Centred on both axes about the panel centre, so the label sits on the arrow
                     // body.
-                    e.Graphics.DrawString(ArrowText, Font, new SolidBrush(ForeColor), new Point(Width / 2, Height / 2), formatPoint);
+                    using (var textBrush = new SolidBrush(ForeColor)) e.Graphics.DrawString(ArrowText, Font, textBrush, new Point(Width / 2, Height / 2), formatPoint);
                 }
             }
         }
@@ -74,6 +74,7 @@ namespace SelviTix.GeoDataModeler.Views
         /// </summary>
         protected override void OnResize(EventArgs eventargs)
         {
+            base.OnResize(eventargs);
             Invalidate();
         }
     }

@@ -14,15 +14,15 @@ namespace SelviTix.GeoDataModeler.Views
         {
             if (Maximum > 0)
             {
-                Rectangle rec = e.ClipRectangle;
+                Rectangle rec = ClientRectangle;
                 // Fill width scales with Value/Maximum, less 4 for the 2-pixel inset. With a width
                 // of 200 and a value of 50 of 100, the fill is 96 pixels.
                 rec.Width = (int)((rec.Width * ((double)Value / Maximum))) - 4;
                 if (ProgressBarRenderer.IsSupported)
-                    ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+                    ProgressBarRenderer.DrawHorizontalBar(e.Graphics, ClientRectangle);
                 rec.Height -= 4;
 
-                SolidBrush brush = new SolidBrush(Color.FromArgb(27, 161, 226));
+                using SolidBrush brush = new SolidBrush(Color.FromArgb(27, 161, 226));
                 e.Graphics.FillRectangle(brush, 2, 2, rec.Width, rec.Height);
             }
         }

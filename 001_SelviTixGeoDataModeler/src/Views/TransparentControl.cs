@@ -14,6 +14,7 @@ namespace SelviTix.GeoDataModeler.Views
     {
         private readonly Timer refresher;
         private Image _image;
+        private Control _parent;
 
         public TransparentControl()
         {
@@ -35,6 +36,9 @@ namespace SelviTix.GeoDataModeler.Views
 
         private void TransparentControl_ParentChanged(object sender, EventArgs e)
         {
+            if (_parent != null)
+                _parent.Invalidated -= Parent_Invalidated;
+            _parent = Parent;
             if (Parent != null)
                 Parent.Invalidated += Parent_Invalidated;
         }
@@ -60,6 +64,7 @@ namespace SelviTix.GeoDataModeler.Views
             // A transparent window keeps the old background after a move; recreating the handle
             // captures what now lies underneath.
             RecreateHandle();
+            base.OnMove(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -335,7 +335,7 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             // helpProvider
             // 
-            this.helpProvider.HelpNamespace = "C:\\Projects\\LH\\Modeler\\SelviTix.GeoDataModeler\\Help\\Help.chm";
+            this.helpProvider.HelpNamespace = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Help\\Help.chm");
             // 
             // reportOutputs
             // 
