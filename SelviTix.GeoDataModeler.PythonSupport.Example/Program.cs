@@ -27,7 +27,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport.Example
                 Console.WriteLine("Usage: mono Example.exe <path to .gdb, .mdb or .sde>");
                 return 2;
             }
-            Show("TestFunction", GDBFunctions.MyTestFunction("Hello from the host"));
+            Show("TestFunction", GDBFunctions.TestFunction("Hello from the host"));
             Console.WriteLine("CreateRelationshipClass before SetWorkspace (no workspace yet, expect 0):");
             Show("CreateRelationshipClass", GDBFunctions.CreateRelationshipClass("OwnerInspections", "Owners", "Inspections", "1-M", "None", "Simple", "", "Inspections", "Owner", "OWNERID", "OWNERID"));
             Show("SetWorkspace", GDBFunctions.SetWorkspace(args[0]));

@@ -17,7 +17,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
     {
         static string _currentWorkspace;
         [DllExport("TestFunction", CallingConvention = CallingConvention.Cdecl)]
-        public static int MyTestFunction(String param1)
+        public static int TestFunction(String param1)
         {
             try
             {
@@ -38,7 +38,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
             {
                 // The workspace path comes from the last SetWorkspace call; without one the path
                 // is null and the call returns 0.
-                var workspace = GDBUtils.GetWorkspace2(_currentWorkspace);
+                var workspace = GDBUtils.GetWorkspace(_currentWorkspace);
                 GDBUtils.CreateRelationshipClass(workspace, relName, originTable, destTable, cardinality, notifType, relationshipType, featureDataset, forwardPath, backwardPath, originPK, originFK);
                 return 1;
             }
@@ -71,16 +71,16 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                 }
                 // Single quotes become double quotes so a spatial reference string written with
                 // Python-style quoting can be read as an ESRI projection string.
-                string s = sr.Replace("'", "\"");
-                ISpatialReference iSpatialReference = null;
+                string projectionString = sr.Replace("'", "\"");
+                ISpatialReference spatialReference = null;
                 // An empty or null string leaves the spatial reference null, letting the geometry
                 // definition keep its default.
-                if (!string.IsNullOrEmpty(s))
+                if (!string.IsNullOrEmpty(projectionString))
                 {
-                    int num;
-                    ((ISpatialReferenceFactory4)new SpatialReferenceEnvironmentClass()).CreateESRISpatialReference(s, out iSpatialReference, out num);
+                    int bytesRead;
+                    ((ISpatialReferenceFactory4)new SpatialReferenceEnvironmentClass()).CreateESRISpatialReference(projectionString, out spatialReference, out bytesRead);
                 }
-                IWorkspace workspace = GDBUtils.GetWorkspace2(_currentWorkspace);
+                IWorkspace workspace = GDBUtils.GetWorkspace(_currentWorkspace);
                 var fields = new SelviTix.GeoDataModeler.PythonSupport.SimpleObjects.SimpleFieldProps[0];
 
                 if (!string.IsNullOrEmpty(fieldInfo))
@@ -95,7 +95,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                     classes = serializer.Deserialize<SelviTix.GeoDataModeler.PythonSupport.SimpleObjects.SimpleAnnoClassProps[]>(classInfo);
                 }
                 GDBUtils.CreateAnnotationFC(workspace, featureDataset,
-                        name, alias, iSpatialReference,
+                        name, alias, spatialReference,
                         referenceScale, autoCreate, updateOnShapeChange, requireSymbolID, allowSymbolOverrides, globalIDField, fields, classes);
                 return 1;
             }
@@ -269,8 +269,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
         }
         static ITable GetTable(IWorkspace workspace, string name)
         {
-            ITable table = ((IFeatureWorkspace)workspace).OpenTable(name);
-            return table;
+            return ((IFeatureWorkspace)workspace).OpenTable(name);
         }
         static esriRelCardinality GetCardinality(string card)
         {
@@ -305,8 +304,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
         }
         static IFeatureDataset GetFeatureDataset(IWorkspace workspace, string name)
         {
-            IFeatureDataset fds = ((IFeatureWorkspace)workspace).OpenFeatureDataset(name);
-            return fds;
+            return ((IFeatureWorkspace)workspace).OpenFeatureDataset(name);
         }
         public static void CreateRelationshipClass(IWorkspace workspace, string relName, string originTable, string destTable, string cardinality, string notifType,
             string relationshipType, string featureDataset, string forwardPath, string backwardPath, string originPK, string originFK)
@@ -314,7 +312,7 @@ namespace SelviTix.GeoDataModeler.PythonSupport
             var tableOrg = GetTable(workspace, originTable);
             var tableDest = GetTable(workspace, destTable);
             var cardinalityType = GetCardinality(cardinality);
-            var notifTypeType = GetNotificationType(notifType);
+            var notificationType = GetNotificationType(notifType);
             // Any relationship type other than "COMPOSITE", in any case, makes a simple
             // relationship.
             var isComposite = relationshipType.ToUpper() == "COMPOSITE";
@@ -322,13 +320,13 @@ namespace SelviTix.GeoDataModeler.PythonSupport
             // otherwise it is created inside the named dataset.
             if (string.IsNullOrEmpty(featureDataset))
             {
-                ((IFeatureWorkspace)workspace).CreateRelationshipClass(relName, (IObjectClass)tableOrg, (IObjectClass)tableDest, forwardPath, backwardPath, cardinalityType, notifTypeType,
+                ((IFeatureWorkspace)workspace).CreateRelationshipClass(relName, (IObjectClass)tableOrg, (IObjectClass)tableDest, forwardPath, backwardPath, cardinalityType, notificationType,
                     isComposite, false, null, originPK, "", originFK, "");
             }
             else
             {
                 var fds = GetFeatureDataset(workspace, featureDataset);
-                ((IRelationshipClassContainer)fds).CreateRelationshipClass(relName, (IObjectClass)tableOrg, (IObjectClass)tableDest, forwardPath, backwardPath, cardinalityType, notifTypeType,
+                ((IRelationshipClassContainer)fds).CreateRelationshipClass(relName, (IObjectClass)tableOrg, (IObjectClass)tableDest, forwardPath, backwardPath, cardinalityType, notificationType,
                     isComposite, false, null, originPK,"",originFK,"");
 
             }
@@ -391,9 +389,9 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                 {
                     labelEngineLayerProperties = new LabelEngineLayerPropertiesClass();
                 }
-                IAnnotateLayerProperties labelEng3 = (IAnnotateLayerProperties)labelEngineLayerProperties;
+                IAnnotateLayerProperties annotateLayerProperties = (IAnnotateLayerProperties)labelEngineLayerProperties;
 
-                labelEng3.Class = className;
+                annotateLayerProperties.Class = className;
                 labelEngineLayerProperties.Expression = expression;
                 // An expression starting with a FindLabel function, in VBScript or Python form, is
                 // marked as advanced; anything else is treated as a simple field expression.
@@ -435,19 +433,18 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                 symbol.Color = rgbColor;
                 symbol.Size = fontSize;
                 SetHaloSize((ISymbol)symbol, haloSize);
-                ISymbol symbl = (ISymbol)symbol;
                 ISymbolCollection2 symbolCollection2 = (ISymbolCollection2)symbolCollection;
 
                 // The symbol is stored under SymbolId and renamed to the class name; two classes
                 // with the same SymbolId write to the same slot, and the later one by Index wins.
-                symbolCollection2.set_Symbol(symbolId, symbl);
+                symbolCollection2.set_Symbol(symbolId, (ISymbol)symbol);
                 symbolCollection2.RenameSymbol(symbolId, className);
                 labelEngineLayerProperties.SymbolID = symbolId;
 
-                labelEng3.WhereClause = whereClause;
+                annotateLayerProperties.WhereClause = whereClause;
                 // Add returns the position the properties got in the collection; the class ID is
                 // set again through that position on the stored entry, keeping it equal to Index.
-                var layerIndex = annotateLayerPropertiesCollection.Add(labelEng3); 
+                var layerIndex = annotateLayerPropertiesCollection.Add(annotateLayerProperties); 
                 // set the annotationclassid
                 ((ILabelEngineLayerProperties2)annotateLayerPropertiesCollection.get_Properties(layerIndex)).AnnotationClassID = annoClassProp.Index;
             }
@@ -476,22 +473,22 @@ namespace SelviTix.GeoDataModeler.PythonSupport
                 geomDefEdit.SpatialReference_2 = sr;
             }
             IAnnotationLayerFactory annoLayerFactory = new FDOGraphicsLayerFactoryClass();
-            var annoLayer = annoLayerFactory.CreateAnnotationLayer(fw, inFds, annoFCName, geomDef, null, annotateLayerPropertiesCollection as IAnnotateLayerPropertiesCollection, graphicsLayerScale, symbolCollection, autoCreate, updateOnShapeChange, requireSymbolID, allowSymbolOverrides, overposterProperties, "");
-            var annoFC = annoLayer as IFeatureLayer;
-            ((IClassSchemaEdit)annoFC.FeatureClass).AlterAliasName(aliasName);
+            var annoLayer = annoLayerFactory.CreateAnnotationLayer(fw, inFds, annoFCName, geomDef, null, annotateLayerPropertiesCollection, graphicsLayerScale, symbolCollection, autoCreate, updateOnShapeChange, requireSymbolID, allowSymbolOverrides, overposterProperties, "");
+            var annoFeatureLayer = annoLayer as IFeatureLayer;
+            ((IClassSchemaEdit)annoFeatureLayer.FeatureClass).AlterAliasName(aliasName);
 
-            var extension = ((IFeatureClass)annoFC.FeatureClass).Extension;
+            var extension = annoFeatureLayer.FeatureClass.Extension;
             if (!string.IsNullOrEmpty(globalIDField))
             {
-                AddGlobalIDField(annoFC.FeatureClass as ITable, globalIDField);
+                AddGlobalIDField(annoFeatureLayer.FeatureClass as ITable, globalIDField);
             }
             // Extra fields are added only after the class exists, and after the global ID field,
             // so each AddField runs against the created table.
-            UpdateFields(workspace, annoFC.FeatureClass as ITable, fieldProps);
+            UpdateFields(workspace, annoFeatureLayer.FeatureClass as ITable, fieldProps);
 
         }
 
-        public static IWorkspace GetWorkspace2(string path)
+        public static IWorkspace GetWorkspace(string path)
         {
             IWorkspaceFactory wsFactory = null;
             if (path.ToLower().EndsWith(".sde"))

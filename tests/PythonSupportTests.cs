@@ -39,7 +39,7 @@ namespace SelviTix.GeoDataModeler.Tests
         [Fact]
         public void TestFunctionReturnsOne()
         {
-            Assert.Equal(1, GDBFunctions.MyTestFunction("hello"));
+            Assert.Equal(1, GDBFunctions.TestFunction("hello"));
         }
 
         [Fact]
