@@ -111,13 +111,13 @@ namespace SelviTix.GeoDataModeler
                 Assembly assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "SelviTix.MMFunctions.dll"));
                 // If the type is missing, GetType returns null and CreateInstance throws. The
                 // throw is wrapped below, keeping only the message.
-                Type theClass = assembly.GetType("SelviTix.MMFunctions.ArcFmLicenseInitializer");
-                ILicenseInitializer theFunction = Activator.CreateInstance(theClass) as ILicenseInitializer;
+                Type initializerType = assembly.GetType("SelviTix.MMFunctions.ArcFmLicenseInitializer");
+                ILicenseInitializer initializer = Activator.CreateInstance(initializerType) as ILicenseInitializer;
                 // This returns false if the type does not implement ILicenseInitializer or its
                 // Initialize returns false.
-                if (theFunction != null)
+                if (initializer != null)
                 {
-                    if (theFunction.Initialize())
+                    if (initializer.Initialize())
                     {
                         return true;
                     }
@@ -315,8 +315,7 @@ Stack Trace:
         /// <returns>Worker</returns>
         public static Worker RunProcess(WorkerArguments args)
         {
-            Worker worker = new Worker(args);
-            return worker;
+            return new Worker(args);
         }
 
         /// <summary>
@@ -324,7 +323,6 @@ Stack Trace:
         /// </summary>
         public void Run()
         {
-            string[] args = new string[0];
             ILogger logger = _args.environment.Logger;
 
             //SET THE ENVIRONMENT VALUES.
@@ -423,7 +421,7 @@ Stack Trace:
                     GDBReader.ReadGDB(model, logger, _args.secondaryDB.DatabaseConnection, _args.secondaryDB.Owner, false, out targetWorkspace, _args.environment.SupportsArcFM, true);
                 }
 
-                // Program mode only writes outputs from the primary database.
+                // The report and compare modes only write outputs.
                 if (_args.mode == ApplicationMode.Report || _args.mode == ApplicationMode.CompareDatabase || _args.mode == ApplicationMode.CompareSpreadsheet)
                 {
                     foreach (IDAOutputProcessor p in _args.options)

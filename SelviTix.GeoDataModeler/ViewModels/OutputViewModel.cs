@@ -17,7 +17,7 @@ namespace SelviTix.GeoDataModeler.ViewModels
     public class OutputViewModel
     {
         private ApplicationMode _mode;
-        private string _ss;
+        private string _spreadsheet;
         private System.Collections.Generic.IEnumerable<GDMProject> _projects;
         private GDMProject _proj;
         private GDMProject _secondaryProj;
@@ -96,10 +96,10 @@ namespace SelviTix.GeoDataModeler.ViewModels
 
         public string Spreadsheet
         {
-            get { return _ss; }
+            get { return _spreadsheet; }
             set
             {
-                _ss = value;
+                _spreadsheet = value;
                 if (PropertiesUpdated != null)
                     PropertiesUpdated(this, new EventArgs());
             }

@@ -43,8 +43,7 @@ namespace SelviTix.GeoDataModeler.Views
 
         private IEnumerable<GDMProject> LoadProjects()
         {
-            IEnumerable<GDMProject> projects = GDMProject.Projects;
-            return projects;
+            return GDMProject.Projects;
         }
 
         private void cmdEdit_Click(object sender, EventArgs e)

@@ -74,12 +74,12 @@ namespace SelviTix.GeoDataModeler.Views
             // 
             this.colObjDesc.Width = 500;
             // 
-            // ReportOutputs2
+            // ReportOutputs
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lvwActionsOutputs);
-            this.Name = "ReportOutputs2";
+            this.Name = "ReportOutputs";
             this.Size = new System.Drawing.Size(508, 445);
             this.ResumeLayout(false);
 

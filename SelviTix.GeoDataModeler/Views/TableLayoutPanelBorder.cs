@@ -41,9 +41,7 @@ namespace SelviTix.GeoDataModeler.Views
             base.OnCellPaint(e);
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var cell = e.CellBounds; // cell rectangle
-
-            var rect = cell;
+            var rect = e.CellBounds;
 
             using (Pen p = new Pen(BorderColor, 1))
             {

@@ -469,7 +469,7 @@ namespace SelviTix.GeoDataModeler.Views
             this.Text = "GeoData Modeler";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmModeler_FormClosing);
             this.Load += new System.EventHandler(this.frmMain_Load);
-            this.Resize += new System.EventHandler(this.frmModelerNew2_Resize);
+            this.Resize += new System.EventHandler(this.frmModeler_Resize);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.panelToolbar.ResumeLayout(false);

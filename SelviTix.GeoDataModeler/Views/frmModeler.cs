@@ -267,15 +267,14 @@ namespace SelviTix.GeoDataModeler.Views
 
         private IEnumerable<GDMProject> LoadProjects()
         {
-            var projects = GDMProject.Projects;
-            return projects;
+            return GDMProject.Projects;
         }
 
         private void menuNewProject_Click(object sender, EventArgs e)
         {
-            frmProjectProperties proj = new frmProjectProperties();
+            frmProjectProperties frm = new frmProjectProperties();
             GDMProject p = null;
-            if (proj.NewProject(out p) == DialogResult.OK)
+            if (frm.NewProject(out p) == DialogResult.OK)
             {
                 outputOptions.RefreshProjects(p.Name);
             }
@@ -539,9 +538,9 @@ namespace SelviTix.GeoDataModeler.Views
 
         private void btnCreateProject_Click(object sender, EventArgs e)
         {
-            frmProjectProperties proj = new frmProjectProperties();
+            frmProjectProperties frm = new frmProjectProperties();
             GDMProject p = null;
-            if (proj.NewProject(out p) == DialogResult.OK)
+            if (frm.NewProject(out p) == DialogResult.OK)
             {
                 outputOptions.RefreshProjects(p.Name);
             }
@@ -552,7 +551,7 @@ namespace SelviTix.GeoDataModeler.Views
 
         }
 
-        private void frmModelerNew2_Resize(object sender, EventArgs e)
+        private void frmModeler_Resize(object sender, EventArgs e)
         {
         }
 
@@ -563,9 +562,9 @@ namespace SelviTix.GeoDataModeler.Views
 
         private void menuNewProject_Click_1(object sender, EventArgs e)
         {
-            frmProjectProperties proj = new frmProjectProperties();
+            frmProjectProperties frm = new frmProjectProperties();
             GDMProject p = null;
-            if (proj.NewProject(out p) == DialogResult.OK)
+            if (frm.NewProject(out p) == DialogResult.OK)
             {
                 _viewModel.RefreshProjects();
 
