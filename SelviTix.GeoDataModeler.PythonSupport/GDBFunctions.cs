@@ -17,11 +17,11 @@ namespace SelviTix.GeoDataModeler.PythonSupport
     {
         static string _currentWorkspace;
         [DllExport("TestFunction", CallingConvention = CallingConvention.Cdecl)]
-        public static int TestFunction(String param1)
+        public static int TestFunction(String message)
         {
             try
             {
-                Console.WriteLine(param1);
+                Console.WriteLine(message);
                 return 1;
             }
             catch (Exception ex)
